@@ -55,9 +55,7 @@ namespace St07Ap
             SoundDataLoad( p2, 11 );                                    // JSC　とりあえずの対応
 
             string appDataPath = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            // Windows paths ignore case, so this is the same folder that ImageDataLoadSub builds
-            // as "ST32rTargetData".
-            appDataPath = appDataPath + @"\St32rTargetData";
+            appDataPath = appDataPath + @"\ST32rTargetData";
 
             // This first-run copy runs only when the whole data folder is missing. Types added
             // later are handled by the separate blocks below. On a fresh install those blocks find
@@ -892,16 +890,22 @@ namespace St07Ap
         //ハイスコアの時の演出標的の伝達、標的のサブフォルダは　Niceを使う
         //
         private void ImageDataLoadHighScore( string dpath, int ZoneNum, bool seiretsu ){
+            ImageDataLoadNice( dpath, @"\Image\Nice", ZoneNum, seiretsu, hStreamHighScore, ImageIntervalHighScore,
+                               ImageIsFrontHighScore, ImageOptionHighScore, ref gHighScoreBackImageEnd );
+            }
+        // Nice の名前付けで dpath + sub の画像を読む (得点・Nice・Total 共通、配列は引数で受け取る)
+        private void ImageDataLoadNice( string dpath, string sub, int ZoneNum, bool seiretsu, FileStream[] hStream,
+                                        int[] ImageInterval, bool[] ImageIsFront, int[] ImageOption, ref int BackImageEnd ){
             // Only the stream slots are cleared here. Interval, front and option entries of unused
             // slots keep their old values, and are read only where a stream exists.
             int i = 0;
-            for( i = 0; i < 100; i++ ) {
-                hStreamHighScore[ i ] = null;
+            for( i = 0; i < hStream.Length; i++ ) {
+                hStream[ i ] = null;
                 }
-            string[] strFi = new string[ 100 ];
+            string[] strFi = new string[ ZoneNum ];
             if( Directory.Exists(dpath) ){                              // ある場合
 
-                string p1 = dpath + @"\Image\Nice";
+                string p1 = dpath + sub;
                 if(Directory.Exists(p1)){
                     string ss = "";
                     string ss1 = "";
@@ -926,16 +930,15 @@ namespace St07Ap
                                 break;
                                 }
                             // Without "_" the file gets the defaults: shown behind the target, 200
-                            // ms interval. Because ImageOptionHighScore is not set on this path,
-                            // that slot keeps its earlier option value.
+                            // ms interval, option 3 (a plain target).
                             if( i1 == -1 ){                     // _ が見付からなけば指定最大以下の数値の画像ということ
                                 if( !int.TryParse( ss.Substring( 0, p ), out _x ) ){     // 数値変換不成功
                                     break;                      // 終わる
                                     }
 
                                 // Numbers that do not match the current i are skipped until the
-                                // loop reaches them. Numbers of 100 or more never match and are
-                                // ignored.
+                                // loop reaches them. Numbers of ZoneNum or more never match and
+                                // are ignored.
                                 if( i != _x ){                  // iの値より少ない数値の画像ファイル
                                     continue;                   // 次のiの値の時参照する
                                     }
@@ -943,8 +946,9 @@ namespace St07Ap
                                 ss1 = ss.Substring(p + 1);      // 拡張子 切り出し
                                 if( ss1 == "JPG" || ss1 == "BMP"|| ss1 == "PNG"|| ss1 == "JPEG"){     // 画像ファイルの場合
                                     strFi[ i ] = name;          // ファイル名を保存
-                                    ImageIsFrontHighScore[ i ] = false;
-                                    ImageIntervalHighScore[ i ] = 200;
+                                    ImageIsFront[ i ] = false;
+                                    ImageInterval[ i ] = 200;
+                                    ImageOption[ i ] = 3;
                                     break;                      // 名前をセットしたら終わり
                                     }
                                 continue;
@@ -970,26 +974,26 @@ namespace St07Ap
                                     // known letter, so unknown letters stay and make the interval
                                     // parse fail.
                                     ss2 = ss1.Substring( ss1.Length - 1, 1 );   // 最後の一文字
-                                    ImageIsFrontHighScore[ i ] = false;                  // 初期化
+                                    ImageIsFront[ i ] = false;                  // 初期化
                                     // Option 3 means a plain target image, not a wave pattern. It
                                     // stays the default when no option letter is given.
-                                    ImageOptionHighScore[ i ] = 3;              // 初期化
-                                    if( OptionSetHighScore( ss2, i ) ){         // 文字判定
+                                    ImageOption[ i ] = 3;              // 初期化
+                                    if( OptionSetHighScore( ss2, i, ImageIsFront, ImageOption ) ){         // 文字判定
                                         ss1 = ss1.Substring( 0, ss1.Length - 1 );   // 取り出した文字削って
-                                        ss2 = ss1.Substring( ss1.Length - 1, 1 );   // 最後の一文字
-                                        if( OptionSetHighScore( ss2, i ) ){     // 文字判定
+                                        ss2 = ss1 == "" ? "" : ss1.Substring( ss1.Length - 1, 1 );   // 最後の一文字
+                                        if( OptionSetHighScore( ss2, i, ImageIsFront, ImageOption ) ){     // 文字判定
                                             ss1 = ss1.Substring( 0, ss1.Length - 1 );   // 取り出した文字削って
                                             }
                                         }
 
                                     iTemp = 0;
                                     if( int.TryParse( ss1, out iTemp ) ){   // 数値変換成功
-                                        ImageIntervalHighScore[ i ] = iTemp;
+                                        ImageInterval[ i ] = iTemp;
                                         break;                      // 名前をセットしたら終わり
                                         }
                                     // When the remainder is not a number, for example "5_F.JPG"
                                     // leaves an empty string, the interval falls back to 200 ms.
-                                    ImageIntervalHighScore[ i ] = 200;
+                                    ImageInterval[ i ] = 200;
 
                                     break;                      // 名前をセットしたら終わり
                                     }
@@ -999,7 +1003,7 @@ namespace St07Ap
 
                     // With seiretsu true, the found images are packed to the front in number
                     // order. For example, files 2 and 7 go to slots 0 and 1, and
-                    // gHighScoreBackImageEnd becomes 1. Since j never passes i, no entry is
+                    // BackImageEnd becomes 1. Since j never passes i, no entry is
                     // overwritten before it is read.
                     int j = 0;
                     for( i = 0; i < ZoneNum; i++ ){
@@ -1008,17 +1012,17 @@ namespace St07Ap
                             }
                         if( strFi[ i ] != null ){
                             // Each stream is opened with FileMode.Open and kept open in
-                            // hStreamHighScore.
-                            hStreamHighScore[ j ] = new System.IO.FileStream( strFi[ i ], FileMode.Open);
-                            ImageIntervalHighScore[ j ] = ImageIntervalHighScore[ i ];
-                            ImageIsFrontHighScore[ j ] = ImageIsFrontHighScore[ i ];
-                            ImageOptionHighScore[ j ] = ImageOptionHighScore[ i ];
+                            // hStream.
+                            hStream[ j ] = new System.IO.FileStream( strFi[ i ], FileMode.Open);
+                            ImageInterval[ j ] = ImageInterval[ i ];
+                            ImageIsFront[ j ] = ImageIsFront[ i ];
+                            ImageOption[ j ] = ImageOption[ i ];
                             j++;
                             }
                         }
-                    // When no image is found, gHighScoreBackImageEnd keeps its previous value.
+                    // When no image is found, BackImageEnd keeps its previous value.
                     if( j > 0 ){
-                        gHighScoreBackImageEnd = j - 1;
+                        BackImageEnd = j - 1;
                         }
                     }
                 }
@@ -1028,24 +1032,24 @@ namespace St07Ap
         /// This sets the flag or option that one suffix letter selects for slot i. It returns false
         /// for any other letter, so the caller stops stripping letters.
         /// </summary>
-        private bool OptionSetHighScore( string strop1, int i ){
+        private bool OptionSetHighScore( string strop1, int i, bool[] ImageIsFront, int[] ImageOption ){
             bool fg = true;
 
             switch( strop1 ){
                 case "F":                                       // 標的最前のイメージ
-                    ImageIsFrontHighScore[ i ] = true;
+                    ImageIsFront[ i ] = true;
                     break;
                 case "N":                                       // 波図形　通常
-                    ImageOptionHighScore[ i ] = 0;
+                    ImageOption[ i ] = 0;
                     break;
                 case "C":                                       // 波図形　中間
-                    ImageOptionHighScore[ i ] = 1;
+                    ImageOption[ i ] = 1;
                     break;
                 case "Z":                                       // 波図形　高密度
-                    ImageOptionHighScore[ i ] = 2;
+                    ImageOption[ i ] = 2;
                     break;
                 case "S":                                       // 波図形でない　標的
-                    ImageOptionHighScore[ i ] = 3;
+                    ImageOption[ i ] = 3;
                     break;
                 default:
                     fg = false;
