@@ -22,6 +22,13 @@ namespace St07Ap.Tests
                 Directory.Delete(Data, true);
         }
 
+        // A fresh data folder, as the first start installs it.
+        public static void Install()
+        {
+            Fresh();
+            Stop(Start());
+        }
+
         // set stands for the settings that the constructor read, before the form loads.
         public static frmMain Start(Action<frmMain> set = null)
         {
@@ -31,6 +38,20 @@ namespace St07Ap.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        // Starts the form, runs body on it, and stops it whatever body does.
+        public static void Run(Action<frmMain> body, Action<frmMain> set = null)
+        {
+            frmMain form = Start(set);
+            try
+            {
+                body(form);
+            }
+            finally
+            {
+                Stop(form);
+            }
         }
 
         // Closes the windows and the image files that the form keeps open, as the program's exit would.

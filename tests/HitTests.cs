@@ -16,12 +16,10 @@ namespace St07Ap.Tests
         [Fact]
         public void AZoneWithAScoreImage_ShowsItOnBothWindowsForItsInterval()
         {
-            App.Fresh();
-            App.Stop(App.Start());
+            App.Install();
             App.PutJpg("Standard/Image/10_300.jpg", Color.Red);
 
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 Stopwatch watch = Stopwatch.StartNew();
                 form.Chakudan(10, 10);
@@ -32,19 +30,14 @@ namespace St07Ap.Tests
                 Assert.True(watch.ElapsedMilliseconds >= 250, watch.ElapsedMilliseconds + " ms");
                 Assert.Same(form.gBaseBackImage, form.pictureBox0.Image);
                 Assert.Same(form.gBaseBackImage, form.fm2.pictureBox0.Image);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
         }
 
         [Fact]
         public void AZoneWithOnlyAColour_TakesItFor200ms_AZoneWithNeither_StaysAsItIs()
         {
             App.Fresh();
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 Color normal = form.pictureBox0.BackColor;
                 form.Chakudan(3, 3);        // no image, no BackColor3 in the settings
@@ -58,11 +51,7 @@ namespace St07Ap.Tests
                 Assert.True(App.PumpUntil(() => !form.timBackImage.Enabled));
                 Assert.Equal(normal, form.pictureBox0.BackColor);
                 Assert.Equal(normal, form.fm2.pictureBox0.BackColor);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
         }
 
         // SoundPlayer.Play loads the player, so IsLoadCompleted tells which sounds were played.
@@ -70,8 +59,7 @@ namespace St07Ap.Tests
         public void HitSoundThenTheVoice_OrTheVoiceAlone_OrNone()
         {
             App.Fresh();
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 form.Chakudan(10, 10);
                 Assert.False(form.sPlayerMsg[10].IsLoadCompleted);
@@ -81,50 +69,31 @@ namespace St07Ap.Tests
                 Assert.True(App.PumpUntil(() => form.sPlayerImpact[10].IsLoadCompleted));
                 Assert.False(form.timMsgPlay.Enabled);
                 Assert.False(form.sPlayerMsg[9].IsLoadCompleted);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
 
             // hit sound off, reading on: the voice alone after 200 ms
-            form = App.Start(f => f.gChakudanOnFlag = false);
-            try
+            App.Run(form =>
             {
                 form.Chakudan(10, 10);
                 Assert.Equal(200, form.timMsgPlay.Interval);
                 Assert.True(App.PumpUntil(() => form.sPlayerMsg[10].IsLoadCompleted));
                 Assert.False(form.sPlayerImpact[10].IsLoadCompleted);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            }, f => f.gChakudanOnFlag = false);
 
             // reading off: the hit sound alone
-            form = App.Start(f => f.gScoreReadFlag = false);
-            try
+            App.Run(form =>
             {
                 form.Chakudan(10, 10);
                 Assert.False(form.timMsgPlay.Enabled);
                 Assert.True(App.PumpUntil(() => form.sPlayerImpact[10].IsLoadCompleted));
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            }, f => f.gScoreReadFlag = false);
 
             // FukushasiMode: neither
-            form = App.Start(f => f.gFukushasiMode = true);
-            try
+            App.Run(form =>
             {
                 form.Chakudan(10, 10);
                 Assert.False(form.timMsgPlay.Enabled);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            }, f => f.gFukushasiMode = true);
         }
     }
 }

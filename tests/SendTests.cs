@@ -34,19 +34,20 @@ namespace St07Ap.Tests
             answer.IsBackground = true;
             answer.Start();
 
-            frmMain form = App.Start();
             try
             {
-                foreach (string line in new[] { "first", "second" })
+                App.Run(form =>
                 {
-                    form.txtSend.Text = line;
-                    form.btnSend.PerformClick();
-                    Assert.True(App.PumpUntil(() => form.lblReply.Text == "got " + line), form.lblReply.Text);
-                }
+                    foreach (string line in new[] { "first", "second" })
+                    {
+                        form.txtSend.Text = line;
+                        form.btnSend.PerformClick();
+                        Assert.True(App.PumpUntil(() => form.lblReply.Text == "got " + line), form.lblReply.Text);
+                    }
+                });
             }
             finally
             {
-                App.Stop(form);
                 server.Stop();
             }
         }
@@ -54,17 +55,12 @@ namespace St07Ap.Tests
         [Fact]
         public void WithNoServer_SendShowsTheFailure()
         {
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 form.txtSend.Text = "first";
                 form.btnSend.PerformClick();
                 Assert.True(App.PumpUntil(() => form.lblReply.Text == "Cannot送信できませんでした"), form.lblReply.Text);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
         }
     }
 }

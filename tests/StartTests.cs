@@ -9,8 +9,7 @@ namespace St07Ap.Tests
         [Fact]
         public void FirstStartInstallsEveryType_ALaterStartRecreatesOnlyAMissingOne()
         {
-            App.Fresh();
-            App.Stop(App.Start());
+            App.Install();
             string[] types = Directory.GetDirectories(App.Data);
             Assert.Equal(23, types.Length);
             foreach (string type in types)
@@ -32,16 +31,14 @@ namespace St07Ap.Tests
         [Fact]
         public void ZoneSoundsByNumberAndRange_ClampedToTheType_ThenScoreVoices()
         {
-            App.Fresh();
-            App.Stop(App.Start());
+            App.Install();
             File.Delete(Path.Combine(App.Data, "Standard", "Sound", "1-16.wav"));
             App.PutWav("Standard/Sound/7.wav");
             App.PutWav("Standard/Sound/3-5.wav");
             App.PutWav("Standard/Sound/9-99.wav");
             App.PutWav("Standard/Sound/start.wav");
 
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 Assert.Null(form.sPlayerImpact[1]);
                 Assert.EndsWith("7.wav", form.sPlayerImpact[7].SoundLocation);
@@ -56,39 +53,28 @@ namespace St07Ap.Tests
                 for (int score = 0; score <= 20; score++)
                     Assert.EndsWith("0-20.wav", form.sPlayerMsg[score].SoundLocation);
                 Assert.Null(form.sPlayerMsg[21]);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
 
             // ScoreDetail with a Detail folder: the tenths voices instead of the whole points
             App.PutWav("Standard/Voice/Detail/10.5.wav");
-            form = App.Start(f => f.gScoreDetail = true);
-            try
+            App.Run(form =>
             {
                 Assert.EndsWith("10.5.wav", form.sPlayerMsg[105].SoundLocation);
                 Assert.Null(form.sPlayerMsg[10]);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            }, f => f.gScoreDetail = true);
         }
 
         [Fact]
         public void ScoreNiceAndTotalImagesLoad_AndTheBackgroundShowsOnBothWindows()
         {
-            App.Fresh();
-            App.Stop(App.Start());
+            App.Install();
             App.PutJpg("Standard/Image/2.jpg", Color.Red);
             App.PutJpg("Standard/Image/4_300.jpg", Color.Red);
             App.PutJpg("Standard/Image/Nice/3_250NF.jpg", Color.Red);
             App.PutJpg("Standard/Image/Nice/8_100.jpg", Color.Red);
             App.PutJpg("Standard/Image/Total/6_150Z.jpg", Color.Red);
 
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 Assert.NotNull(form.gBaseBackImage);
                 Assert.Same(form.gBaseBackImage, form.pictureBox0.Image);
@@ -118,23 +104,17 @@ namespace St07Ap.Tests
                 Assert.Equal(150, form.ImageIntervalTotalScore[0]);
                 Assert.Equal(2, form.ImageOptionTotalScore[0]);
                 Assert.Equal(0, form.gTotalScoreBackImageEnd);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
         }
 
         [Fact]
         public void NiceNameWithALetterAndNoInterval_OrWithoutUnderscore_GetsTheDefaults()
         {
-            App.Fresh();
-            App.Stop(App.Start());
+            App.Install();
             App.PutJpg("Standard/Image/Nice/5_F.jpg", Color.Red);
             App.PutJpg("Standard/Image/Nice/7.jpg", Color.Red);
 
-            frmMain form = App.Start();
-            try
+            App.Run(form =>
             {
                 Assert.Equal(200, form.ImageIntervalHighScore[0]);
                 Assert.True(form.ImageIsFrontHighScore[0]);
@@ -142,11 +122,7 @@ namespace St07Ap.Tests
                 Assert.Equal(200, form.ImageIntervalHighScore[1]);
                 Assert.False(form.ImageIsFrontHighScore[1]);
                 Assert.Equal(3, form.ImageOptionHighScore[1]);
-            }
-            finally
-            {
-                App.Stop(form);
-            }
+            });
         }
     }
 }
