@@ -87,15 +87,15 @@ namespace St07Ap.Tests
             File.Copy(Path.Combine(Application.StartupPath, "Sound", "Wonderful.wav"), to, true);
         }
 
-        // A small jpg of one colour at a path under the data folder.
-        public static void PutJpg(string path, Color color)
+        // A small red jpg at a path under the data folder.
+        public static void PutJpg(string path)
         {
             string to = Path.Combine(Data, path);
             Directory.CreateDirectory(Path.GetDirectoryName(to));
             using (Bitmap image = new Bitmap(8, 8))
             {
                 using (Graphics g = Graphics.FromImage(image))
-                    g.Clear(color);
+                    g.Clear(Color.Red);
                 image.Save(to, ImageFormat.Jpeg);
             }
         }

@@ -17,7 +17,7 @@ namespace St07Ap.Tests
         public void AZoneWithAScoreImage_ShowsItOnBothWindowsForItsInterval()
         {
             App.Install();
-            App.PutJpg("Standard/Image/10_300.jpg", Color.Red);
+            App.PutJpg("Standard/Image/10_300.jpg");
 
             App.Run(form =>
             {

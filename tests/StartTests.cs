@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.IO;
 using Xunit;
 
@@ -68,11 +67,11 @@ namespace St07Ap.Tests
         public void ScoreNiceAndTotalImagesLoad_AndTheBackgroundShowsOnBothWindows()
         {
             App.Install();
-            App.PutJpg("Standard/Image/2.jpg", Color.Red);
-            App.PutJpg("Standard/Image/4_300.jpg", Color.Red);
-            App.PutJpg("Standard/Image/Nice/3_250NF.jpg", Color.Red);
-            App.PutJpg("Standard/Image/Nice/8_100.jpg", Color.Red);
-            App.PutJpg("Standard/Image/Total/6_150Z.jpg", Color.Red);
+            App.PutJpg("Standard/Image/2.jpg");
+            App.PutJpg("Standard/Image/4_300.jpg");
+            App.PutJpg("Standard/Image/Nice/3_250NF.jpg");
+            App.PutJpg("Standard/Image/Nice/8_100.jpg");
+            App.PutJpg("Standard/Image/Total/6_150Z.jpg");
 
             App.Run(form =>
             {
@@ -111,8 +110,8 @@ namespace St07Ap.Tests
         public void NiceNameWithALetterAndNoInterval_OrWithoutUnderscore_GetsTheDefaults()
         {
             App.Install();
-            App.PutJpg("Standard/Image/Nice/5_F.jpg", Color.Red);
-            App.PutJpg("Standard/Image/Nice/7.jpg", Color.Red);
+            App.PutJpg("Standard/Image/Nice/5_F.jpg");
+            App.PutJpg("Standard/Image/Nice/7.jpg");
 
             App.Run(form =>
             {
