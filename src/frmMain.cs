@@ -663,11 +663,13 @@ namespace St07Ap
         public static Image CreateImage(string filename)
             {
                     // The file is opened read-only through a FileStream and not through
-                    // Image.FromFile.
+                    // Image.FromFile, copied to memory and closed. The image keeps the
+                    // memory copy, which it needs for its whole lifetime.
                     FileStream fs = new FileStream(filename,
                             FileMode.Open, FileAccess.Read);
-                    Image image = Image.FromStream(fs);
-                    fs.Close();
+                    MemoryStream ms = new MemoryStream();
+                    try{ fs.CopyTo(ms); } finally{ fs.Close(); }
+                    Image image = Image.FromStream(ms);
                     return image;
             }
 
@@ -676,10 +678,12 @@ namespace St07Ap
             // A score image for the hit zone takes priority. Only when there is none does the
             // background color from TargetBackColor get used.
             if( hStreamScore[ gImpactZone ] != null) {
+                hStreamScore[ gImpactZone ].Position = 0;       // 前回の読み込みで末尾にあるので先頭へ
                 pictureBox0.Image = Image.FromStream( hStreamScore[ gImpactZone ] );
 
                 if( fm2Stat ){
                     // The second window fm2 mirrors the main target only while fm2Stat is set.
+                    hStreamScore[ gImpactZone ].Position = 0;
                     fm2.pictureBox0.Image = Image.FromStream( hStreamScore[ gImpactZone ] );
                     }
                 // An interval of 0 means none was given. Timer.Interval does not accept 0, so 200
@@ -896,10 +900,13 @@ namespace St07Ap
         // Nice の名前付けで dpath + sub の画像を読む (得点・Nice・Total 共通、配列は引数で受け取る)
         private void ImageDataLoadNice( string dpath, string sub, int ZoneNum, bool seiretsu, FileStream[] hStream,
                                         int[] ImageInterval, bool[] ImageIsFront, int[] ImageOption, ref int BackImageEnd ){
-            // Only the stream slots are cleared here. Interval, front and option entries of unused
-            // slots keep their old values, and are read only where a stream exists.
+            // Only the stream slots are closed and cleared here. Interval, front and option entries
+            // of unused slots keep their old values, and are read only where a stream exists.
             int i = 0;
             for( i = 0; i < hStream.Length; i++ ) {
+                if( hStream[ i ] != null ){
+                    hStream[ i ].Close();
+                    }
                 hStream[ i ] = null;
                 }
             string[] strFi = new string[ ZoneNum ];
@@ -973,7 +980,7 @@ namespace St07Ap
                                     // part after "_". OptionSetHighScore returns true only for a
                                     // known letter, so unknown letters stay and make the interval
                                     // parse fail.
-                                    ss2 = ss1.Substring( ss1.Length - 1, 1 );   // 最後の一文字
+                                    ss2 = ss1 == "" ? "" : ss1.Substring( ss1.Length - 1, 1 );   // 最後の一文字
                                     ImageIsFront[ i ] = false;                  // 初期化
                                     // Option 3 means a plain target image, not a wave pattern. It
                                     // stays the default when no option letter is given.
@@ -992,7 +999,8 @@ namespace St07Ap
                                         break;                      // 名前をセットしたら終わり
                                         }
                                     // When the remainder is not a number, for example "5_F.JPG"
-                                    // leaves an empty string, the interval falls back to 200 ms.
+                                    // or "5_.JPG" leaves an empty string, the interval falls back
+                                    // to 200 ms.
                                     ImageInterval[ i ] = 200;
 
                                     break;                      // 名前をセットしたら終わり

@@ -107,10 +107,11 @@ namespace St07Ap.Tests
         }
 
         [Fact]
-        public void NiceNameWithALetterAndNoInterval_OrWithoutUnderscore_GetsTheDefaults()
+        public void NiceNameWithALetterOrNothingAfterTheUnderscore_OrWithoutIt_GetsTheDefaults()
         {
             App.Install();
             App.PutJpg("Standard/Image/Nice/5_F.jpg");
+            App.PutJpg("Standard/Image/Nice/6_.jpg");
             App.PutJpg("Standard/Image/Nice/7.jpg");
 
             App.Run(form =>
@@ -118,9 +119,13 @@ namespace St07Ap.Tests
                 Assert.Equal(200, form.ImageIntervalHighScore[0]);
                 Assert.True(form.ImageIsFrontHighScore[0]);
                 Assert.Equal(3, form.ImageOptionHighScore[0]);
-                Assert.Equal(200, form.ImageIntervalHighScore[1]);
-                Assert.False(form.ImageIsFrontHighScore[1]);
-                Assert.Equal(3, form.ImageOptionHighScore[1]);
+                for (int slot = 1; slot <= 2; slot++)
+                {
+                    Assert.NotNull(form.hStreamHighScore[slot]);
+                    Assert.Equal(200, form.ImageIntervalHighScore[slot]);
+                    Assert.False(form.ImageIsFrontHighScore[slot]);
+                    Assert.Equal(3, form.ImageOptionHighScore[slot]);
+                }
             });
         }
     }
