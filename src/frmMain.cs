@@ -45,8 +45,7 @@ namespace St07Ap
     // 着弾音データLoad
     //-----------------------------------------------
         private void ChakudanOnDataLoad(){
-            string dir = Application.StartupPath;
-            string p2 = dir.ToString();                                 // アプリケーション　ディレクトリ
+            string p2 = Application.StartupPath;                        // アプリケーション　ディレクトリ
 
             // Sounds from the application folder are loaded first with 11 zones. SoundDataLoad
             // only overwrites players for files it finds, so any zone without a file in the
