@@ -930,7 +930,7 @@ namespace St07Ap
                                 }
                             i1 = ss.IndexOf("_");
 
-                            int _x;
+                            int fileNum;
                             int p = ss.IndexOf( "." );          // 拡張子の'.'の位置
                             if( p == -1 ){
                                 break;
@@ -938,14 +938,14 @@ namespace St07Ap
                             // Without "_" the file gets the defaults: shown behind the target, 200
                             // ms interval, option 3 (a plain target).
                             if( i1 == -1 ){                     // _ が見付からなけば指定最大以下の数値の画像ということ
-                                if( !int.TryParse( ss.Substring( 0, p ), out _x ) ){     // 数値変換不成功
+                                if( !int.TryParse( ss.Substring( 0, p ), out fileNum ) ){     // 数値変換不成功
                                     break;                      // 終わる
                                     }
 
                                 // Numbers that do not match the current i are skipped until the
                                 // loop reaches them. Numbers of ZoneNum or more never match and
                                 // are ignored.
-                                if( i != _x ){                  // iの値より少ない数値の画像ファイル
+                                if( i != fileNum ){                  // iの値より少ない数値の画像ファイル
                                     continue;                   // 次のiの値の時参照する
                                     }
 
@@ -962,11 +962,11 @@ namespace St07Ap
 
                             int iTemp;                          // 数値変換用の一時変数
 
-                            if( !int.TryParse( ss.Substring( 0, i1 ), out _x ) ){     // 数値変換不成功
+                            if( !int.TryParse( ss.Substring( 0, i1 ), out fileNum ) ){     // 数値変換不成功
                                 break;                      // 終わる
                                 }
 
-                            if( i == _x ) {                 // iが　標的のゾーンと最小の一致
+                            if( i == fileNum ) {                 // iが　標的のゾーンと最小の一致
 
                                 ss1 = ss.Substring( p + 1 );  // 拡張子 切り出し
 
